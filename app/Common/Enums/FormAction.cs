@@ -1,0 +1,8 @@
+namespace MyApp.Common.Enums;
+
+public enum FormAction
+{
+    Create,
+    Update,
+    Clone
+}
