@@ -2,9 +2,7 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.Forms;
-using MyApp.Common.Errors;
 using MyApp.BlazorServer.Abstractions.ViewControllers;
-using MyApp.Tarifes.StdSharedPlugin.Data.ViewModels;
 
 namespace MyApp.Tarifes.StdFormPlugin.Components
 {

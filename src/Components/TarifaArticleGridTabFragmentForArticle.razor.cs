@@ -9,7 +9,6 @@ using MyApp.Tarifes.StdSharedPlugin.Data.Lookups;
 using MyApp.Tarifes.StdFormPlugin.Data.Models;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.EntityFrameworkCore;
-using MyApp.Tarifes.StdFormPlugin.Data.Services;
 
 namespace MyApp.Tarifes.StdFormPlugin.Components
 {

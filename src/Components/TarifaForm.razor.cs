@@ -196,6 +196,7 @@ public class TarifaForm : TarifaFormBase
                             {
                                 tabBuilder.OpenComponent<DxFormLayoutGroup>(91);
                                 tabBuilder.AddComponentParameter(92, "ColSpanMd", 12);
+                                tabBuilder.AddComponentParameter(272, "HeaderVisible", Controller.GroupsHeaderVisible);
                                 tabBuilder.AddAttribute(93, "HeaderTemplate", (RenderFragment<IFormLayoutGroupInfo>)(context => headerBuilder =>
                                 {
                                     headerBuilder.OpenElement(94, "div");

@@ -1,8 +1,5 @@
 using System.Linq.Expressions;
 using Dotnetsvcs.DbCtx.Abstractions;
-using Dotnetsvcs.Svc.Abstractions;
-using Dotnetsvcs.Svc.Abstractions.HelpersInterfaces;
-using Dotnetsvcs.Svc.Results;
 using MyApp.Tarifes.StdFormPlugin.Data.Responses;
 
 namespace MyApp.Tarifes.StdFormPlugin.Data.Projections;
