@@ -10,8 +10,8 @@ var builder = WebApplication.CreateBuilder(args);
 
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
 builder.Services.AddLocalization();
-builder.Services.AddAuthentication(StandInAuthenticationHandler.Scheme)
-       .AddScheme<AuthenticationSchemeOptions, StandInAuthenticationHandler>(StandInAuthenticationHandler.Scheme, null);
+builder.Services.AddAuthentication(StandInAuthenticationHandler.SchemeName)
+       .AddScheme<AuthenticationSchemeOptions, StandInAuthenticationHandler>(StandInAuthenticationHandler.SchemeName, null);
 builder.Services.AddAuthorization();
 builder.Services.AddCascadingAuthenticationState();
 builder.Services.AddDbContextFactory<MyAppDbContext>(options => options.UseSqlite(builder.Configuration.GetConnectionString("Tarifes")));

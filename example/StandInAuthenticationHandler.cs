@@ -11,7 +11,7 @@ public class StandInAuthenticationHandler(IOptionsMonitor<AuthenticationSchemeOp
                                           UrlEncoder encoder, IConfiguration configuration)
     : AuthenticationHandler<AuthenticationSchemeOptions>(options, logger, encoder)
 {
-    public const string Scheme = "StandIn";
+    public const string SchemeName = "StandIn";
 
     protected override Task<AuthenticateResult> HandleAuthenticateAsync()
     {
@@ -21,7 +21,7 @@ public class StandInAuthenticationHandler(IOptionsMonitor<AuthenticationSchemeOp
             new Claim(ClaimTypes.Name, user["Name"] ?? string.Empty),
             new Claim(ClaimTypes.Role, user["Role"] ?? string.Empty),
             new Claim("CodiEmpresa", user["CodiEmpresa"] ?? string.Empty)
-        ], Scheme);
-        return Task.FromResult(AuthenticateResult.Success(new AuthenticationTicket(new ClaimsPrincipal(identity), Scheme)));
+        ], SchemeName);
+        return Task.FromResult(AuthenticateResult.Success(new AuthenticationTicket(new ClaimsPrincipal(identity), SchemeName)));
     }
 }

@@ -1,3 +1,4 @@
+#pragma warning disable ASP0006 // The sequence numbers are the caller's, as in generated type inference code.
 using System.Linq.Expressions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
