@@ -46,18 +46,11 @@ public class TarifaArticlesTests : IDisposable
     [Fact]
     public void The_articles_tab_lists_the_lines_by_article_with_its_name_and_last_cost()
     {
-        using (var db = _plugin.Db())
-        {
-            db.Articles.Add(new Article { Id = Guid.NewGuid(), CodiEmpresa = 1, CodiArticle = "A000", NomArticle = "Clau", UltimPreuCost = 0.5m });
-            db.TarifaArticles.Add(new TarifaArticle { Id = Guid.NewGuid(), CodiEmpresa = 1, CodiTarifa = 1, CodiArticle = "A000", Preu = 0.9m, CodiMarge = SNEnum.Si });
-            db.SaveChanges();
-        }
-
         var rows = Rows(OpenArticlesTab());
 
-        Assert.Equal(["A000", "A001", "A002", "A003"], rows.Select(r => r[1]));
-        Assert.Equal(["A000", "Clau", "0.5", "0.9"], rows[0][1..5]);
-        Assert.Equal(["Si", "Si"], rows[0][10..]);
+        Assert.Equal(["A001", "A002", "A003"], rows.Select(r => r[1]));
+        Assert.Equal(["A001", "Cargol M6", "0.12", "0.18"], rows[0][1..5]);
+        Assert.Equal(["No", "Si"], rows[0][10..]);
     }
 
     [Fact]
