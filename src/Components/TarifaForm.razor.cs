@@ -417,6 +417,7 @@ public class TarifaForm : TarifaFormBase
                                         itemBuilder.AddComponentParameter(231, "Value", Controller.EditModel.Marge);
                                         itemBuilder.AddComponentParameter(232, "ValueChanged", EventCallback.Factory.Create<SNTypeWrapper>(this, __value => Controller.EditModel.Marge = __value));
                                         itemBuilder.AddComponentParameter(233, "ValueExpression", (Expression<Func<SNTypeWrapper>>)(() => Controller.EditModel.Marge));
+                                        itemBuilder.AddComponentParameter(234, "ReadOnly", Controller.GetIsFormReadOnly());
                                         itemBuilder.CloseComponent();
                                     }));
                                     itemsBuilder.CloseComponent();
@@ -434,6 +435,7 @@ public class TarifaForm : TarifaFormBase
                                         itemBuilder.AddComponentParameter(244, "Value", Controller.EditModel.Llistar);
                                         itemBuilder.AddComponentParameter(245, "ValueChanged", EventCallback.Factory.Create<SNTypeWrapper>(this, __value => Controller.EditModel.Llistar = __value));
                                         itemBuilder.AddComponentParameter(246, "ValueExpression", (Expression<Func<SNTypeWrapper>>)(() => Controller.EditModel.Llistar));
+                                        itemBuilder.AddComponentParameter(247, "ReadOnly", Controller.GetIsFormReadOnly());
                                         itemBuilder.CloseComponent();
                                     }));
                                     itemsBuilder.CloseComponent();
